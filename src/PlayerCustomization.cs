@@ -177,21 +177,6 @@ public class PlayerCustomization : MonoBehaviour {
 	public void ChangeGearTexture (bool forward)
 	{
 		Debug.Log (string.Empty + selectedGear);
-		// The model is switched using the index from before the step, so a crossing of the
-		// boundary at 3 shows up on the next press.
-		if (selectedGear >= 3) {
-
-			equipactivo = true;
-			chandalactivo = false;
-			equipacion.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = true;
-			chandal.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = false;
-		}
-		if (selectedGear >= 0 && selectedGear < 3) {
-			equipactivo = false;
-			chandalactivo = true;
-			chandal.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = true;
-			equipacion.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = false;
-		}
 		if (forward) {
 			if (selectedGear + 1 == texturasEquipacion.Length) {
 				selectedGear = 0;
@@ -204,6 +189,20 @@ public class PlayerCustomization : MonoBehaviour {
 			} else {
 				selectedGear --;
 			}
+		}
+		// The model follows the index after the step, with the split that Start applies.
+		if (selectedGear >= 3) {
+
+			equipactivo = true;
+			chandalactivo = false;
+			equipacion.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = true;
+			chandal.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = false;
+		}
+		if (selectedGear >= 0 && selectedGear < 3) {
+			equipactivo = false;
+			chandalactivo = true;
+			chandal.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = true;
+			equipacion.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = false;
 		}
 
 		// Only the material of the visible model receives the new texture.
