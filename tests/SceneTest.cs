@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -42,5 +44,18 @@ public class SceneTest {
 		for (int i = 0; i < count; i++) {
 			Engine.Frame (seconds);
 		}
+	}
+
+	// What the scripts log while the action runs.
+	protected static string Log (Action action) {
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter ();
+		Console.SetOut (log);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return log.ToString ();
 	}
 }
