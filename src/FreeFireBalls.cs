@@ -18,10 +18,6 @@ public class FreeFireBalls : MonoBehaviour {
 			{
 				child.gameObject.SetActive (true);
 			}
-			// These are single static slots, so whichever script assigns them last receives the ad
-			// results.
-			AdColony.OnVideoFinished = OnVideoFinished;
-			AdColony.OnV4VCResult = OnV4VCResult;
 			AdColony.Configure (
 				"version:1.0,store:google",  
 				"FIREBALLS_APP_ID_PLACEHOLDER",
@@ -40,6 +36,9 @@ public class FreeFireBalls : MonoBehaviour {
 	{
 		if ( AdColony.IsV4VCAvailable (zoneID)) { 
 			Debug.Log ( "Play AdColony V4VC Ad" );
+			// The slots hold one handler each, so the offer whose video plays takes them first.
+			AdColony.OnVideoFinished = OnVideoFinished;
+			AdColony.OnV4VCResult = OnV4VCResult;
 			if ( prePopup ) {
 				AdColony.OfferV4VC (postPopup, zoneID);
 			} else {

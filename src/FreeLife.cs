@@ -18,10 +18,6 @@ public class FreeLife : MonoBehaviour {
 			{
 				child.gameObject.SetActive (true);
 			}
-			// This replaces any handlers another script set, so results go to whichever script
-			// assigned them last.
-			AdColony.OnVideoFinished = OnVideoFinished;
-			AdColony.OnV4VCResult = OnV4VCResult;
 			AdColony.Configure (
 				"version:1.0,store:google",  
 				"LIVES_APP_ID_PLACEHOLDER",
@@ -42,6 +38,9 @@ public class FreeLife : MonoBehaviour {
 	{
 		if ( AdColony.IsV4VCAvailable (zoneID)) { 
 			Debug.Log ( "Play AdColony V4VC Ad" );
+			// The slots hold one handler each, so the offer whose video plays takes them first.
+			AdColony.OnVideoFinished = OnVideoFinished;
+			AdColony.OnV4VCResult = OnV4VCResult;
 			if ( prePopup ) {
 				AdColony.OfferV4VC (postPopup, zoneID);
 			} else {
