@@ -3,6 +3,7 @@ using UnityEngine;
 public class InAppController : MonoBehaviour {
 
 	void Start () {
+        UM_InAppPurchaseManager.OnBillingConnectFinishedAction += OnBillingConnectFinishedAction;
         GameBillingManagerExample.init();
         // Once ads are already removed, this purchase control is hidden at start.
         if(DataSaveManager.AdsOff)
