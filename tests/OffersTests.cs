@@ -9,12 +9,16 @@ public class OffersTests : SceneTest {
 	static T Offer<T> () where T : MonoBehaviour {
 		T offer = Make<T> (typeof(T).Name);
 		new GameObject ("Panel").transform.SetParent (offer.transform);
-		offer.transform.Cast<Transform> ().Single ().gameObject.SetActive (false);
+		Panel (offer).SetActive (false);
 		return offer;
 	}
 
+	static GameObject Panel (Component offer) {
+		return offer.transform.Cast<Transform> ().Single ().gameObject;
+	}
+
 	static bool Shown (Component offer) {
-		return offer.transform.Cast<Transform> ().Single ().gameObject.activeSelf;
+		return Panel (offer).activeSelf;
 	}
 
 	[Fact]
@@ -36,7 +40,7 @@ public class OffersTests : SceneTest {
 		Assert.Equal (0, FreeFireBalls.TimesCameHome);
 
 		FreeFireBalls.TimesCameHome = 3;
-		offer.transform.Cast<Transform> ().Single ().gameObject.SetActive (true);
+		Panel (offer).SetActive (true);
 		AdColony.OnV4VCResult (false, "", 0);
 		Assert.False (Shown (offer));
 		Assert.Equal (0, FreeFireBalls.TimesCameHome);
@@ -70,7 +74,7 @@ public class OffersTests : SceneTest {
 		Assert.Equal (1, PlayerPrefs.GetInt ("lives"));
 		Assert.False (Shown (offer));
 
-		offer.transform.Cast<Transform> ().Single ().gameObject.SetActive (true);
+		Panel (offer).SetActive (true);
 		AdColony.OnV4VCResult (false, "", 0);
 		Assert.False (Shown (offer));
 		Assert.Equal (1, DataSaveManager.lives);
