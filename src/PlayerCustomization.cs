@@ -423,6 +423,7 @@ public class PlayerCustomization : MonoBehaviour {
 		if (selectedSkin != currentSkin) {
 			
 			playerEquipment.EquipNewSkin (selectedSkin);
+			currentSkin = selectedSkin;
 		}
 	}
 }

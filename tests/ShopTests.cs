@@ -244,6 +244,13 @@ public class ShopTests : SceneTest {
 		Object.Destroy (customization.gameObject);
 		Frames (1);
 		Assert.Same (skins [0], piel.mainTexture);
+
+		customization = Customization (0);
+		customization.ChangeSkinTexture (true);
+		customization.BuySelected ();
+		Object.Destroy (customization.gameObject);
+		Frames (1);
+		Assert.Same (skins [1], piel.mainTexture);
 	}
 
 	[Fact]
