@@ -79,6 +79,8 @@ public class LevelDetails : MonoBehaviour {
 		Cost =  reciveData.Cost;
 			
         SelectedGameMode = reciveData.SelectedGameMode;
+        barraplata.gameObject.SetActive(true);
+        barrabronce.gameObject.SetActive(true);
         if (SelectedGameMode == 0) {
             ModeTitle.text = "Simple";
         }

@@ -44,6 +44,11 @@ public class HomeMenuTests : SceneTest {
 		Assert.True (panel.BestScore.GetComponentInParent<GAui> ().movedIn);
 		Assert.True (panel.BronzeRewText.GetComponentInParent<GAui> ().movedIn);
 		Assert.True (panel.GetComponent<GAui> ().movedIn);
+
+		GameObject.Find ("LevelData").GetComponent<LevelData> ().SelectedGameMode = 0;
+		panel.ReciveUpdateData ();
+		Assert.True (panel.barraplata.activeSelf);
+		Assert.True (panel.barrabronce.activeSelf);
 	}
 
 	[Fact]
