@@ -69,17 +69,19 @@ public class Upgrades : MonoBehaviour {
 
 		PlayerUpgrades[UpNumber] = DataSaveManager.UpgradeLevel[UpNumber];
 		Bars[UpNumber].fillAmount = ((float)PlayerUpgrades[UpNumber] / (float)Costs.Length);
-		CostText[UpNumber].text = "" + Costs[PlayerUpgrades[UpNumber]];
+		if(PlayerUpgrades[UpNumber] < 20){
+			CostText[UpNumber].text = "" + Costs[PlayerUpgrades[UpNumber]];
 
-		if(Costs[PlayerUpgrades[UpNumber]] <= DataSaveManager.coins && PlayerUpgrades[UpNumber] < 20){
-			Butts[UpNumber].GetComponent<GAui>().Anim_Idle_ScaleLoop(0);
-			Butts[UpNumber].interactable = true;
-			Butts[UpNumber].GetComponent<GAui>().ScaleLoopUpdate();
-		}
-		else if(Costs[PlayerUpgrades[UpNumber]] > DataSaveManager.coins || PlayerUpgrades[UpNumber] < 20){
-			Butts[UpNumber].GetComponent<GAui>().Anim_Idle_StopScaleLoop();
-			Butts[UpNumber].interactable = false;
-			Butts[UpNumber].GetComponent<GAui>().ScaleLoopUpdate();
+			if(Costs[PlayerUpgrades[UpNumber]] <= DataSaveManager.coins && PlayerUpgrades[UpNumber] < 20){
+				Butts[UpNumber].GetComponent<GAui>().Anim_Idle_ScaleLoop(0);
+				Butts[UpNumber].interactable = true;
+				Butts[UpNumber].GetComponent<GAui>().ScaleLoopUpdate();
+			}
+			else if(Costs[PlayerUpgrades[UpNumber]] > DataSaveManager.coins || PlayerUpgrades[UpNumber] < 20){
+				Butts[UpNumber].GetComponent<GAui>().Anim_Idle_StopScaleLoop();
+				Butts[UpNumber].interactable = false;
+				Butts[UpNumber].GetComponent<GAui>().ScaleLoopUpdate();
+			}
 		}
 
 		if(PlayerUpgrades[UpNumber] >= 20){

@@ -6,14 +6,14 @@ using Xunit;
 
 public class ShopTests : SceneTest {
 
-	// Level n costs 10 (n + 1) and modifies by 1 + n / 10, for levels 0 to 20.
+	// Level n costs 10 (n + 1) for levels 0 to 19 and modifies by 1 + n / 10 for levels 0 to 20.
 	static Upgrades Shop (int coins, params int[] levels) {
 		DataSaveManager.coins = coins;
 		DataSaveManager.UpgradeLevel = levels;
 		LevelData data = Make<LevelData> ("LevelData");
 		data.Upgrades = new float[3];
 		Upgrades shop = Make<Upgrades> ("Upgrades");
-		shop.Costs = Enumerable.Range (0, 21).Select (n => 10 * (n + 1)).ToArray ();
+		shop.Costs = Enumerable.Range (0, 20).Select (n => 10 * (n + 1)).ToArray ();
 		shop.Modifiers = Enumerable.Range (0, 21).Select (n => 1 + n / 10f).ToArray ();
 		shop.Bars = Enumerable.Range (0, 3).Select (i => Make<Image> ("Bar" + i)).ToList ();
 		shop.Butts = Enumerable.Range (0, 3).Select (i => Make<GAui> ("Button" + i).gameObject.AddComponent<Button> ()).ToList ();
@@ -30,7 +30,7 @@ public class ShopTests : SceneTest {
 	[Fact]
 	public void UpgradeRowsShowLevelPriceAndWhatCanBeBought () {
 		Upgrades shop = Shop (50, 2, 5, 20);
-		Assert.Equal (new[] { 2f / 21, 5f / 21, 1f }, shop.Bars.Select (b => b.fillAmount));
+		Assert.Equal (new[] { 2f / 20, 5f / 20, 1f }, shop.Bars.Select (b => b.fillAmount));
 		Assert.Equal (new[] { "30", "60", "Max" }, shop.CostText.Select (t => t.text));
 		Assert.Equal (new[] { true, true, false, false, false, false }, Offered (shop));
 		Assert.Equal (new[] { shop.Modifiers [2], shop.Modifiers [5], 0f }, shop.Reciver.GetComponent<LevelData> ().Upgrades);
