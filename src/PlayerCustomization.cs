@@ -67,9 +67,8 @@ public class PlayerCustomization : MonoBehaviour {
 			chandalactivo = false;
 			equipactivo = true;
 		}
-		// The renderers follow the saved tracksuit flag, which can differ from the index rule
-		// applied just above.
-		isChandal = playerEquipment.GetCurrentChandal ();
+		// The renderers follow the same split.
+		isChandal = chandalactivo;
 		if (isChandal) {
 			equipacion.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = false;
 			chandal.gameObject.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = true;
@@ -172,6 +171,7 @@ public class PlayerCustomization : MonoBehaviour {
 			}
 		}
 		piel.mainTexture = texturasPiel [selectedSkin];
+		GetSelectedPrice ();
 	}
 
 	public void ChangeGearTexture (bool forward)
@@ -302,8 +302,8 @@ public class PlayerCustomization : MonoBehaviour {
 
 
 	/// <summary>
-	/// Owned items cost 0. Confirm stays disabled when nothing needs buying or the coins fall
-	/// short, and the lock is shown only when the coins fall short.
+	/// Owned items cost 0. Confirm stays disabled when nothing differs from what is equipped or the
+	/// coins fall short, and the lock is shown only when the coins fall short.
 	/// </summary>
 	void GetSelectedPrice ()
 	{
@@ -323,7 +323,7 @@ public class PlayerCustomization : MonoBehaviour {
 		
 		if (totalPrice <= DataSaveManager.coins) {
 			candado.SetActive (false);
-			if (totalPrice == 0) {
+			if (totalPrice == 0 && selectedGear == currentGear && selectedBoots == currentBoots && selectedSkin == currentSkin) {
 				confirmar.gameObject.GetComponent<Button> ().interactable = false;
 			} else {
 				confirmar.gameObject.GetComponent<Button> ().interactable = true;

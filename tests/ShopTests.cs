@@ -183,7 +183,7 @@ public class ShopTests : SceneTest {
 		PlayerPrefs.SetInt ("UnlockedBoots2", 1);
 		PlayerCustomization customization = Customization (40);
 		Assert.Equal (new[] { skins [1], uniforms [4], uniforms [4], boots [2] }, new[] { piel.mainTexture, larga.mainTexture, corta.mainTexture, botas.mainTexture });
-		Assert.Equal (new[] { true, false, false, false }, Shown (customization));
+		Assert.Equal (new[] { false, true, false, false }, Shown (customization));
 		Assert.Equal (new[] { "0", "0", "0", "40" }, new[] { "equipPriceText", "bootsPriceText", "totalPriceText", "coinText" }.Select (t => texts [t].text));
 	}
 
@@ -212,6 +212,7 @@ public class ShopTests : SceneTest {
 
 	[Fact]
 	public void BuyingPaysUnlocksAndEquipsTheChoice () {
+		PlayerPrefs.SetInt ("UnlockedUniform5", 1);
 		PlayerCustomization customization = Customization (100);
 		customization.ChangeGearTexture (true);
 		customization.ChangeBootsTexture (true);
@@ -223,11 +224,19 @@ public class ShopTests : SceneTest {
 		Assert.Equal (new[] { true, false, false, false }, Shown (customization));
 
 		customization.ChangeSkinTexture (true);
+		Assert.True (Shown (customization) [3]);
 		customization.ChangeBootsTexture (true);
 		customization.BuySelected ();
 		Assert.Equal (40, DataSaveManager.coins);
 		Assert.Equal (1, PlayerPrefs.GetInt ("CurrentBoots"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("CurrentSkin"));
+
+		customization.ChangeBootsTexture (false);
+		customization.ChangeGearTexture (false);
+		customization.ChangeGearTexture (false);
+		Assert.Equal (new[] { false, true, false, true }, Shown (customization));
+		customization.BuySelected ();
+		Assert.Equal (new[] { 40, 5, 1 }, new[] { DataSaveManager.coins, PlayerPrefs.GetInt ("CurrentUniform"), PlayerPrefs.GetInt ("CurrentBoots") });
 	}
 
 	[Fact]
