@@ -1021,7 +1021,7 @@ public class colliders : MonoBehaviour
 					// Shows resultado, which only the multiplier branches above set. A tag that
 					// merely contains "x2" or "x3" without matching a branch would show a stale
 					// value.
-					textoscore.gameObject.GetComponent<Text> ().text = "+ " + resultado;
+					textoscore.gameObject.GetComponent<Text> ().text = (DataContainer.SelectedGameMode == 9 || DataContainer.SelectedGameMode == 13 || DataContainer.SelectedGameMode == 14 ? "- " : "+ ") + resultado;
 					textoscore.SetActive (true);
 
 				}
