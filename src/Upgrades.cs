@@ -29,7 +29,7 @@ public class Upgrades : MonoBehaviour {
 			if(PlayerUpgrades[i] < 20){
 				// The fill is the level over the number of costs. With 20 costs, level 5 fills 5 /
 				// 20 = 0.25.
-				Bars[i].fillAmount = ((float)PlayerUpgrades[i] / (float)Costs.Length);
+				Bars[i].fillAmount = (float)PlayerUpgrades[i] / Costs.Length;
 				// The price shown is the cost of the next level, indexed by the current one.
 				CostText[i].text = "" + Costs[PlayerUpgrades[i]];	
 				if(Costs[PlayerUpgrades[i]] <= DataSaveManager.coins && PlayerUpgrades[i] < 20){
@@ -68,7 +68,7 @@ public class Upgrades : MonoBehaviour {
 		}
 
 		PlayerUpgrades[UpNumber] = DataSaveManager.UpgradeLevel[UpNumber];
-		Bars[UpNumber].fillAmount = ((float)PlayerUpgrades[UpNumber] / (float)Costs.Length);
+		Bars[UpNumber].fillAmount = (float)PlayerUpgrades[UpNumber] / Costs.Length;
 		if(PlayerUpgrades[UpNumber] < 20){
 			CostText[UpNumber].text = "" + Costs[PlayerUpgrades[UpNumber]];
 
@@ -101,7 +101,7 @@ public class Upgrades : MonoBehaviour {
 			PlayerUpgrades[i] = DataSaveManager.UpgradeLevel[i];
 
 			if(PlayerUpgrades[i] < 20){
-				Bars[i].fillAmount = ((float)PlayerUpgrades[i] / (float)Costs.Length);
+				Bars[i].fillAmount = (float)PlayerUpgrades[i] / Costs.Length;
 				CostText[i].text = "" + Costs[PlayerUpgrades[i]];	
 				if(Costs[PlayerUpgrades[i]] <= DataSaveManager.coins && PlayerUpgrades[i] < 20){
 					Butts[i].GetComponent<GAui>().Anim_Idle_ScaleLoop(0);

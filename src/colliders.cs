@@ -1045,7 +1045,7 @@ public class colliders : MonoBehaviour
 			// The effect is parented to the ball and centred on it. It is scaled 3x and turned 180
 			// degrees about Y relative to the ball, so it follows the ball once the ball is
 			// attached to the wheel.
-			particulascentro = Instantiate (particlex2) as ParticleSystem;
+			particulascentro = Instantiate (particlex2);
 			particulascentro.transform.SetParent (balon.transform);
 			particulascentro.transform.localPosition = new Vector3 (0f, 0f, 0f);
 			particulascentro.transform.localEulerAngles = new Vector3 (0f, 180f, 0f);
@@ -1059,7 +1059,7 @@ public class colliders : MonoBehaviour
 		else 
 		{
 			// Every call makes a new instance, and nothing here destroys it.
-			particulas = Instantiate (particles) as ParticleSystem;
+			particulas = Instantiate (particles);
 			particulas.transform.SetParent (balon.transform);
 			particulas.transform.localPosition = new Vector3 (0f, 0f, 0f);
 			particulas.transform.localEulerAngles = new Vector3 (0f, 180f, 0f);
