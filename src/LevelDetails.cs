@@ -180,11 +180,6 @@ public class LevelDetails : MonoBehaviour {
 		gameObject.GetComponent<GAui>().MoveOut();
 
 
-		if (Cost != 0) {
-			if (Cost <= DataSaveManager.lives) {
-			}
-		}
-		
 		SaverMap.SaveLastPos();
 		// A zero cost always passes. Lives are taken only when the cost can be covered.
 		if (Cost <= DataSaveManager.lives) {
@@ -194,7 +189,7 @@ public class LevelDetails : MonoBehaviour {
 		} else {
 			// Checkpoint objects are named "CheckPoint (N)" with N = (checkpointnumber - 1) * 6 +
 			// 1, so checkpoint 3 looks up "CheckPoint (13)".
-			var checkpoint = GameObject.Find("CheckPoint (" + ((((checkpointnumber-1)*6)) +1) + ")").GetComponent<CheckPointScript>();
+			var checkpoint = GameObject.Find("CheckPoint (" + ((checkpointnumber-1)*6 +1) + ")").GetComponent<CheckPointScript>();
 
 			checkpoint.SendReseetData();
 		}

@@ -73,12 +73,12 @@ public class PlayerEquipment : MonoBehaviour
 	{
 		// Returns the item id, which callers use as an array index, so ids must match their
 		// position in the GearManager arrays.
-		return (playerGear [0].GetID());
+		return playerGear [0].GetID();
 	}
 
 	public int GetCurrentBoots ()
 	{
-		return (playerGear [1]).GetID();
+		return playerGear [1].GetID();
 	}
 
 
@@ -89,7 +89,7 @@ public class PlayerEquipment : MonoBehaviour
 
 	public int GetCurrentBall ()
 	{
-		return (playerGear [2]).GetID();
+		return playerGear [2].GetID();
 	}
 
 	public int GetCurrentSkin ()
